@@ -418,8 +418,9 @@ namespace ScreenSaverCreator
 		private string GetFileName (string FileName)
 		{
 			string fileName="";
-			// "C:\pics\a.jpg" gives "a.jpg". A path without a backslash is returned unchanged.
-			int iPos = FileName.LastIndexOf('\\');
+			// "C:\pics\a.jpg" and "/pics/a.jpg" give "a.jpg". A path without a separator is returned
+			// unchanged.
+			int iPos = FileName.LastIndexOfAny(new char[] {'\\', '/'});
 			if (iPos >= 0)
 			{
 				fileName = FileName.Substring(iPos + 1);

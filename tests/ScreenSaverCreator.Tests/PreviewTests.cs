@@ -1,0 +1,65 @@
+using System.Collections;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ScreenSaverCreator.Tests
+{
+	public class PreviewTests
+	{
+		[Fact]
+		public void PreviewShowsTheListWithTheOptionsUntilAKeyIsPressed()
+		{
+			string folder = Ui.NewFolder();
+			ScreenSaverOptions options = new ScreenSaverOptions();
+			options.oBackgroundColor = Color.FromArgb(0, 0, 255);
+			options.ImageFitToScreen = true;
+			options.Interval = 1000;
+			Ui.SaveSettings(options, Ui.NewImage(folder, "a.bmp", 30, 20), Path.Combine(folder, "b.swf"));
+			Cursor.Position = new Point(0, 0);
+			using (MainForm form = Ui.ShowMain())
+			{
+				var answered = Ui.Answering(preview =>
+				{
+					Assert.False(form.Visible);
+					Assert.Equal(Color.FromArgb(0, 0, 255).ToArgb(), preview.BackColor.ToArgb());
+					PictureBox image = Ui.Get<PictureBox>(preview, "pictureBoxImagePreview");
+					Assert.Equal(PictureBoxSizeMode.StretchImage, image.SizeMode);
+					Ui.Pump(600);
+					Assert.True(image.Visible);
+					Assert.Equal(new Size(30, 20), image.Image.Size);
+					Ui.Call(preview, "OnKeyDown", new KeyEventArgs(Keys.Space));
+				}, () => Ui.Get<Button>(form, "buttonPreviewScreensaver").PerformClick());
+
+				Assert.IsType<ScreenSaverPreview>(Assert.Single(answered));
+				Assert.True(form.Visible);
+			}
+		}
+
+		[Fact]
+		public void TheScreensaverProgramLoadsTheSettingsNamedAfterItself()
+		{
+			string folder = Ui.NewFolder();
+			string program = Path.Combine(folder, "garden.scr");
+			MediaProperties media = new MediaProperties();
+			media.MediaPath = "/pictures/a.jpg";
+			ScreenSaverOptions options = new ScreenSaverOptions();
+			options.Interval = 2000;
+			Configuration.SaveConfiguration(program + ".xml", new ArrayList { media }, options);
+			Ui.StartAs(program);
+			try
+			{
+				using (ScreenSaverPreview preview = new ScreenSaverPreview())
+				{
+					Assert.Equal("/pictures/a.jpg", ((MediaProperties)Assert.Single(preview.oMediaPropertiesList)).MediaPath);
+					Assert.Equal(2000, preview.oScreenSaverOptions.Interval);
+				}
+			}
+			finally
+			{
+				Ui.StartAs(Path.Combine(Ui.Bin, "ScreenSaverCreator.exe"));
+			}
+		}
+	}
+}
