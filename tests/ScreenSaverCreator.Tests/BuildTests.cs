@@ -23,13 +23,6 @@ namespace ScreenSaverCreator.Tests
 			File.Delete("C:/Windows/System32/" + name + ".scr.xml");
 		}
 
-		static string MessageOf(Form messageBox)
-		{
-			string text = Ui.Get<string>(messageBox, "msgbox_text");
-			messageBox.Invoke((MethodInvoker)messageBox.Close);
-			return text;
-		}
-
 		[Fact]
 		public void BuildCopiesThePackageInstallsItAndSelectsIt()
 		{
@@ -42,7 +35,7 @@ namespace ScreenSaverCreator.Tests
 			{
 				Ui.Get<TextBox>(form, "textBoxScreenSaverName").Text = "garden";
 				string message = null;
-				Ui.Answering(messageBox => message = MessageOf(messageBox), () =>
+				Ui.Answering(messageBox => message = Ui.MessageOf(messageBox), () =>
 				{
 					Ui.Get<Button>(form, "buttonBuildScreensaver").PerformClick();
 					while (Ui.Get<System.Threading.Thread>(form, "oCreateScreensaverThread").IsAlive)
@@ -79,7 +72,7 @@ namespace ScreenSaverCreator.Tests
 			{
 				TextBox name = Ui.Get<TextBox>(form, "textBoxScreenSaverName");
 				Button build = Ui.Get<Button>(form, "buttonBuildScreensaver");
-				var warnings = Ui.Answering(messageBox => MessageOf(messageBox), () => name.Text = "taken");
+				var warnings = Ui.Answering(messageBox => Ui.MessageOf(messageBox), () => name.Text = "taken");
 
 				Assert.Single(warnings);
 				Assert.False(build.Enabled);

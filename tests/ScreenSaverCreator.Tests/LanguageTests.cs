@@ -71,13 +71,21 @@ namespace ScreenSaverCreator.Tests
 		}
 
 		[Fact]
-		public void EachLanguageNamesAHelpFileThatShipsBesideTheProgram()
+		public void HelpOpensTheHelpFileThatShipsForEachLanguage()
 		{
 			ResourceManager texts = new ResourceManager("ScreenSaverCreator.Resources.LocalizationText", typeof(MainForm).Assembly);
 			foreach (string culture in new[] { "en-US", "it-IT" })
 			{
 				string helpFile = texts.GetString("HelpFile", new CultureInfo(culture));
 				Assert.True(File.Exists(Application.StartupPath + helpFile), helpFile);
+			}
+
+			// F1 sends WM_HELP. Mono can't open a document, so the handler's catch says why.
+			using (MainForm form = Ui.ShowMain())
+			{
+				Message help = Message.Create(form.Handle, 0x53, System.IntPtr.Zero, System.IntPtr.Zero);
+				var messages = Ui.Answering(messageBox => Ui.MessageOf(messageBox), () => form.WindowTarget.OnMessage(ref help));
+				Assert.Single(messages);
 			}
 		}
 	}

@@ -103,6 +103,16 @@ namespace ScreenSaverCreator.Tests
 		}
 
 		/// <summary>
+		/// Closes a message box, on the thread that shows it, and gives its text.
+		/// </summary>
+		public static string MessageOf(Form messageBox)
+		{
+			string text = Get<string>(messageBox, "msgbox_text");
+			messageBox.Invoke((MethodInvoker)messageBox.Close);
+			return text;
+		}
+
+		/// <summary>
 		/// The common dialog (OpenFileDialog, FolderBrowserDialog, ColorDialog) behind a modal form.
 		/// </summary>
 		public static CommonDialog DialogOf(Form form)
