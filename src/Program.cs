@@ -29,11 +29,11 @@ namespace ScreenSaverCreator
 		public bool PreFilterMessage(ref Message m)
 		{
 			Control oControl = Control.FromChildHandle(m.HWnd);
-			if ((m.Msg != WM_KEYDOWN) || ((Keys)(int)m.WParam != Keys.F1) || (oControl == null) || (oControl.FindForm() == null))
+			Form oForm = (oControl == null) ? null : oControl.FindForm();
+			if ((m.Msg != WM_KEYDOWN) || ((Keys)(int)m.WParam != Keys.F1) || (oForm == null))
 			{
 				return false;
 			}
-			Form oForm = oControl.FindForm();
 			Message oHelp = Message.Create(oForm.Handle, WM_HELP, IntPtr.Zero, IntPtr.Zero);
 			oForm.WindowTarget.OnMessage(ref oHelp);
 			return true;
