@@ -133,7 +133,7 @@ namespace ScreenSaverCreator.Tests
 		/// <summary>
 		/// Writes the creator's settings file with these media (.swf as Flash) and options.
 		/// </summary>
-		public static ArrayList SaveSettings(ScreenSaverOptions options, params string[] paths)
+		public static void SaveSettings(ScreenSaverOptions options, params string[] paths)
 		{
 			ArrayList list = new ArrayList();
 			foreach (string path in paths)
@@ -145,7 +145,6 @@ namespace ScreenSaverCreator.Tests
 				list.Add(media);
 			}
 			Configuration.SaveConfiguration(list, options);
-			return list;
 		}
 
 		public static string NewFolder()
