@@ -42,8 +42,8 @@ namespace ScreenSaverCreator
         SubClassHWnd oSubClassWnd = new SubClassHWnd();
         ArrayList oBitmapList = new ArrayList();
         /// <summary>
-        /// Both the form and the image box write this shared value. A value of (0,0) counts as "not
-        /// yet recorded".
+        /// Both the form and the image box write this shared value, the pointer's screen position.
+        /// A value of (0,0) counts as "not yet recorded".
         /// </summary>
         Point MouseXY = new Point();
 
@@ -406,29 +406,28 @@ namespace ScreenSaverCreator
 
         private void ScreenSaverPreview_MouseMove(object sender, MouseEventArgs e)
         {
-            // The first event only records the pointer position. A later event at a different
-            // point closes the form, while repeated events at the same point do not.
+            // The first event only records the pointer's screen position. A later event with the
+            // pointer elsewhere closes the form, while events with the pointer still do not.
             if (!MouseXY.IsEmpty)
             {
-                if (MouseXY != new Point(e.X, e.Y))
+                if (MouseXY != MousePosition)
                     Close();
             }
             
-            MouseXY = new Point(e.X, e.Y);
+            MouseXY = MousePosition;
         }
 
         private void pictureBoxImagePreview_MouseMove(object sender, MouseEventArgs e)
         {
-            // This compares with the form's handler through the same MouseXY. That works because
-            // LoadSettings gives the image box the form's full-screen bounds, so both report
-            // points in the same coordinates.
+            // This compares with the form's handler through the same MouseXY, which holds the
+            // pointer's screen position, so both agree wherever the form and the image box lie.
             if (!MouseXY.IsEmpty)
             {
-                if (MouseXY != new Point(e.X, e.Y))
+                if (MouseXY != MousePosition)
                     Close();
             }
 
-            MouseXY = new Point(e.X, e.Y);
+            MouseXY = MousePosition;
         }
 
         /// <summary>

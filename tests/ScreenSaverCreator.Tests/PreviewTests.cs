@@ -9,7 +9,7 @@ namespace ScreenSaverCreator.Tests
 	public class PreviewTests
 	{
 		[Fact]
-		public void PreviewShowsTheListWithTheOptionsUntilAKeyIsPressed()
+		public void PreviewShowsTheListWithTheOptionsUntilThePointerMoves()
 		{
 			string folder = Ui.NewFolder();
 			ScreenSaverOptions options = new ScreenSaverOptions();
@@ -17,7 +17,7 @@ namespace ScreenSaverCreator.Tests
 			options.ImageFitToScreen = true;
 			options.Interval = 1000;
 			Ui.SaveSettings(options, Ui.NewImage(folder, "a.bmp", 30, 20), Path.Combine(folder, "b.swf"));
-			Cursor.Position = new Point(0, 0);
+			Cursor.Position = new Point(200, 200);
 			using (MainForm form = Ui.ShowMain())
 			{
 				var answered = Ui.Answering(preview =>
@@ -29,7 +29,12 @@ namespace ScreenSaverCreator.Tests
 					Ui.Pump(600);
 					Assert.True(image.Visible);
 					Assert.Equal(new Size(30, 20), image.Image.Size);
-					Ui.Call(preview, "OnKeyDown", new KeyEventArgs(Keys.Space));
+					// The window moves under the still pointer: events at other window points.
+					Ui.Call(preview, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 10, 10, 0));
+					Ui.Call(preview, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 20, 20, 0));
+					Assert.True(preview.Visible);
+					Cursor.Position = new Point(300, 300);
+					Ui.Call(preview, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 20, 20, 0));
 				}, () => Ui.Get<Button>(form, "buttonPreviewScreensaver").PerformClick());
 
 				Assert.IsType<ScreenSaverPreview>(Assert.Single(answered));
