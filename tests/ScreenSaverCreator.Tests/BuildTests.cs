@@ -8,8 +8,38 @@ using Xunit;
 
 namespace ScreenSaverCreator.Tests
 {
-	public class BuildTests
+	public class BuildTests : CreatorTests
 	{
+		readonly object selectedScreensaver;
+
+		public BuildTests()
+		{
+			using (RegistryKey desktop = Registry.CurrentUser.OpenSubKey(@"Control Panel\Desktop"))
+				selectedScreensaver = desktop.GetValue("SCRNSAVE.EXE");
+		}
+
+		/// <summary>
+		/// Removes the packages and installed files the tests made and selects the screensaver
+		/// that was selected before.
+		/// </summary>
+		public override void Dispose()
+		{
+			base.Dispose();
+			Remove("garden");
+			if (Directory.Exists(Package("taken")))
+				Directory.Delete(Package("taken"));
+			string packages = Path.GetDirectoryName(Package("garden"));
+			if (Directory.Exists(packages) && !Directory.EnumerateFileSystemEntries(packages).Any())
+				Directory.Delete(packages);
+			using (RegistryKey desktop = Registry.CurrentUser.OpenSubKey(@"Control Panel\Desktop", true))
+			{
+				if (selectedScreensaver == null)
+					desktop.DeleteValue("SCRNSAVE.EXE", false);
+				else
+					desktop.SetValue("SCRNSAVE.EXE", selectedScreensaver);
+			}
+		}
+
 		static string Package(string name)
 		{
 			return Path.Combine(Ui.Bin, "MyScreenSaversMultimedia", name);

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace ScreenSaverCreator.Tests
 {
-	public class LanguageTests
+	public class LanguageTests : CreatorTests
 	{
 		static string AddFileText(MainForm form)
 		{
@@ -43,7 +43,6 @@ namespace ScreenSaverCreator.Tests
 				Assert.Empty(answered);
 				Assert.Equal("Aggiungi file", AddFileText(next));
 			}
-			LanguageConfiguration.SaveConfiguration(0);
 		}
 
 		[Fact]
@@ -55,7 +54,6 @@ namespace ScreenSaverCreator.Tests
 			form.Dispose();
 
 			Assert.Equal(-1, LanguageConfiguration.LoadConfiguration());
-			LanguageConfiguration.SaveConfiguration(0);
 		}
 
 		[Fact]

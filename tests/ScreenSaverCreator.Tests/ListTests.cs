@@ -8,7 +8,7 @@ using Xunit;
 
 namespace ScreenSaverCreator.Tests
 {
-	public class ListTests
+	public class ListTests : CreatorTests
 	{
 		static string[] Paths(MainForm form)
 		{

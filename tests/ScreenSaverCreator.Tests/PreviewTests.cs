@@ -6,7 +6,7 @@ using Xunit;
 
 namespace ScreenSaverCreator.Tests
 {
-	public class PreviewTests
+	public class PreviewTests : CreatorTests
 	{
 		[Fact]
 		public void PreviewShowsTheListWithTheOptionsUntilThePointerMoves()

@@ -12,6 +12,19 @@ using ScreenSaverCreator;
 namespace ScreenSaverCreator.Tests
 {
 	/// <summary>
+	/// Tests that run the creator in bin/, the user's folder: each removes the settings files it
+	/// wrote there, so the next start is a user's first.
+	/// </summary>
+	public abstract class CreatorTests : IDisposable
+	{
+		public virtual void Dispose()
+		{
+			File.Delete(LanguageConfiguration.XmlFilePath);
+			File.Delete(Configuration.XmlFilePath);
+		}
+	}
+
+	/// <summary>
 	/// Runs the forms as the creator does when started from its output folder, and answers the
 	/// modal dialogs that its handlers open.
 	/// </summary>
