@@ -28,9 +28,13 @@ namespace ScreenSaverCreator
 
 		public bool PreFilterMessage(ref Message m)
 		{
+			if ((m.Msg != WM_KEYDOWN) || ((Keys)(int)m.WParam != Keys.F1))
+			{
+				return false;
+			}
 			Control oControl = Control.FromChildHandle(m.HWnd);
 			Form oForm = (oControl == null) ? null : oControl.FindForm();
-			if ((m.Msg != WM_KEYDOWN) || ((Keys)(int)m.WParam != Keys.F1) || (oForm == null))
+			if (oForm == null)
 			{
 				return false;
 			}
