@@ -605,7 +605,7 @@ namespace ScreenSaverCreator
                 int uiSection = 0;
                 // Integer percentage of bytes copied. For example, with totalSize 2,000,000 and
                 // uiSection 500,000 this gives 100*500,000/2,000,000 = 25.
-                UpdateLabelScreensaverCreation(string.Format("Creating Screensaver [{0}% Completed]", (100 * uiSection) / totalSize));
+                UpdateLabelScreensaverCreation(string.Format("Creating Screensaver [{0}% Completed]", (100L * uiSection) / totalSize));
                 UpdateCurrentProgressBarRange(0, totalSize);
 
                 string MyDocumentPath = Application.StartupPath;
@@ -633,17 +633,23 @@ namespace ScreenSaverCreator
                     oMediaProperties_ScreenSaver.MediaPath = oMediaProperties.MediaPath;
                     oMediaProperties_ScreenSaver.oMediaType = oMediaProperties.oMediaType;
                     string FileName = GetFileName(oMediaProperties_ScreenSaver.MediaPath);
-                    // Sources are flattened to their bare file name. Two files with the same name
-                    // from different folders map to one destination, so the second copy is skipped
-                    // and both entries point at the first file.
+                    // Sources are flattened to their bare file name. A name that an earlier entry
+                    // of this build already took gets this entry's index in front, for example
+                    // "3_a.jpg", so two files with the same name from different folders each keep
+                    // their own copy.
                     string DestFilename = string.Format("{0}\\{1}", ScreenSaverMultimediaDestFolderPath, FileName);
+                    foreach (MediaProperties oCopiedMediaProperties in ScreenSaverOptionsList)
+                    {
+                        if (string.Compare(oCopiedMediaProperties.MediaPath, DestFilename, true) == 0)
+                            DestFilename = string.Format("{0}\\{1}_{2}", ScreenSaverMultimediaDestFolderPath, i, FileName);
+                    }
                     uiSection += CopyFile(oMediaProperties_ScreenSaver.MediaPath, DestFilename);
                     // The packaged configuration points at the copy in the package folder, not at
                     // the original file.
                     oMediaProperties_ScreenSaver.MediaPath = DestFilename;
 
                     ScreenSaverOptionsList.Add(oMediaProperties_ScreenSaver);
-                    UpdateLabelScreensaverCreation(string.Format("Creating Screensaver [{0}% Completed]", (100 * uiSection) / totalSize));
+                    UpdateLabelScreensaverCreation(string.Format("Creating Screensaver [{0}% Completed]", (100L * uiSection) / totalSize));
                     UpdateCurrentProgressBarStatus(uiSection);
 
                 }
@@ -656,19 +662,19 @@ namespace ScreenSaverCreator
                 string ApplicationSrcFilepath = string.Format("{0}\\{1}", Application.StartupPath, "application.exe");
                 string ApplicationDestFilepath0 = string.Format("{0}\\{1}.scr", ScreenSaverMultimediaDestFolderPath, ScreensaverName);
                 uiSection += CopyFile(ApplicationSrcFilepath, ApplicationDestFilepath0);
-                UpdateLabelScreensaverCreation(string.Format("Creating Screensaver [{0}% Completed]", (100 * uiSection) / totalSize));
+                UpdateLabelScreensaverCreation(string.Format("Creating Screensaver [{0}% Completed]", (100L * uiSection) / totalSize));
                 UpdateCurrentProgressBarStatus(uiSection);
 
 
                 // A bare file name is resolved against the current working directory, not
                 // StartupPath.
                 uiSection += CopyFile("AxInterop.ShockwaveFlashObjects.dll", string.Format("{0}\\{1}", ScreenSaverMultimediaDestFolderPath, "AxInterop.ShockwaveFlashObjects.dll"));
-                UpdateLabelScreensaverCreation(string.Format("Creating Screensaver [{0}% Completed]", (100 * uiSection) / totalSize));
+                UpdateLabelScreensaverCreation(string.Format("Creating Screensaver [{0}% Completed]", (100L * uiSection) / totalSize));
                 UpdateCurrentProgressBarStatus(uiSection);
                 
 
                 uiSection += CopyFile("Interop.ShockwaveFlashObjects.dll", string.Format("{0}\\{1}", ScreenSaverMultimediaDestFolderPath, "Interop.ShockwaveFlashObjects.dll"));
-                UpdateLabelScreensaverCreation(string.Format("Creating Screensaver [{0}% Completed]", (100 * uiSection) / totalSize));
+                UpdateLabelScreensaverCreation(string.Format("Creating Screensaver [{0}% Completed]", (100L * uiSection) / totalSize));
                 UpdateCurrentProgressBarStatus(uiSection);
 
 
@@ -691,13 +697,13 @@ namespace ScreenSaverCreator
                 }
 
                 uiSection += CopyFile(ApplicationSrcFilepath, ApplicationDestFilepath1);
-                UpdateLabelScreensaverCreation(string.Format("Creating Screensaver [{0}% Completed]", (100 * uiSection) / totalSize));
+                UpdateLabelScreensaverCreation(string.Format("Creating Screensaver [{0}% Completed]", (100L * uiSection) / totalSize));
                 UpdateCurrentProgressBarStatus(uiSection);
                 uiSection += CopyFile("AxInterop.ShockwaveFlashObjects.dll", axFilepath);
-                UpdateLabelScreensaverCreation(string.Format("Creating Screensaver [{0}% Completed]", (100 * uiSection) / totalSize));
+                UpdateLabelScreensaverCreation(string.Format("Creating Screensaver [{0}% Completed]", (100L * uiSection) / totalSize));
                 UpdateCurrentProgressBarStatus(uiSection);
                 uiSection += CopyFile("Interop.ShockwaveFlashObjects.dll", fxFilepath);
-                UpdateLabelScreensaverCreation(string.Format("Creating Screensaver [{0}% Completed]", (100 * uiSection) / totalSize));
+                UpdateLabelScreensaverCreation(string.Format("Creating Screensaver [{0}% Completed]", (100L * uiSection) / totalSize));
                 UpdateCurrentProgressBarStatus(uiSection);
 
                 string ConfigurationFilepath = string.Format("{0}\\{1}.scr.xml", SystemPath,ScreensaverName);
@@ -711,26 +717,28 @@ namespace ScreenSaverCreator
                 // The source is config.scr.xml resolved against the current working directory, not
                 // the package configuration written above.
                 uiSection += CopyFile("config.scr.xml", ConfigurationFilepath);
-                UpdateLabelScreensaverCreation(string.Format("Creating Screensaver [{0}% Completed]", (100 * uiSection) / totalSize));
+                UpdateLabelScreensaverCreation(string.Format("Creating Screensaver [{0}% Completed]", (100L * uiSection) / totalSize));
                 UpdateCurrentProgressBarStatus(uiSection);
 
+
+                // install it.
+                RegistryKey myReg;
+                // This runs only after every copy succeeded, so a failed build leaves the selected
+                // screensaver as it was.
+                myReg = Registry.CurrentUser.OpenSubKey(@"Control Panel\Desktop", true);
+                if (myReg != null)
+                {
+                    // SCRNSAVE.EXE under HKCU\Control Panel\Desktop is the value Windows reads to pick
+                    // the active screensaver.
+                    myReg.SetValue("SCRNSAVE.EXE", string.Format(@"C:\Windows\System32\{0}.scr", ScreensaverName), RegistryValueKind.String);
+                    myReg.Close();
+                }
 
                 MessageBox.Show("Screensaver is successfully created.", "Screensaver Creator", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch (Exception ex)
             {
                 MessageBox.Show(string.Format("The screensaver was not created. Reason = {0}", ex.Message), "Screensaver Creator", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
-            // install it.
-            RegistryKey myReg;
-            // This runs after the try/catch, so the registry value is set whether or not the
-            // copies succeeded.
-            myReg = Registry.CurrentUser.OpenSubKey(@"Control Panel\Desktop", true);
-            if (myReg != null)
-            {
-                // SCRNSAVE.EXE under HKCU\Control Panel\Desktop is the value Windows reads to pick
-                // the active screensaver.
-                myReg.SetValue("SCRNSAVE.EXE", string.Format(@"C:\Windows\System32\{0}.scr", ScreensaverName), RegistryValueKind.String);
             }
             UpdateStatusbarVisibility(false);
         }

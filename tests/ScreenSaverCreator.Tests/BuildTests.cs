@@ -53,6 +53,22 @@ namespace ScreenSaverCreator.Tests
 			File.Delete("C:/Windows/System32/" + name + ".scr.xml");
 		}
 
+		/// <summary>
+		/// Builds under this name, waits for the build to end and gives the message it closed with.
+		/// </summary>
+		static string Build(MainForm form, string name)
+		{
+			Ui.Get<TextBox>(form, "textBoxScreenSaverName").Text = name;
+			string message = null;
+			Ui.Answering(messageBox => message = Ui.MessageOf(messageBox), () =>
+			{
+				Ui.Get<Button>(form, "buttonBuildScreensaver").PerformClick();
+				while (Ui.Get<System.Threading.Thread>(form, "oCreateScreensaverThread").IsAlive)
+					Ui.Pump(50);
+			});
+			return message;
+		}
+
 		[Fact]
 		public void BuildCopiesThePackageInstallsItAndSelectsIt()
 		{
@@ -60,19 +76,11 @@ namespace ScreenSaverCreator.Tests
 			string first = Ui.NewFolder(), second = Ui.NewFolder();
 			string movie = Path.Combine(second, "c.swf");
 			File.WriteAllText(movie, "swf");
-			Ui.SaveSettings(new ScreenSaverOptions(), Ui.NewImage(first, "a.jpg", 4, 4), Ui.NewImage(second, "b.bmp", 4, 4), movie);
+			string twin = Ui.NewImage(second, "a.jpg", 6, 6);
+			Ui.SaveSettings(new ScreenSaverOptions(), Ui.NewImage(first, "a.jpg", 4, 4), Ui.NewImage(second, "b.bmp", 4, 4), movie, twin);
 			using (MainForm form = Ui.ShowMain())
 			{
-				Ui.Get<TextBox>(form, "textBoxScreenSaverName").Text = "garden";
-				string message = null;
-				Ui.Answering(messageBox => message = Ui.MessageOf(messageBox), () =>
-				{
-					Ui.Get<Button>(form, "buttonBuildScreensaver").PerformClick();
-					while (Ui.Get<System.Threading.Thread>(form, "oCreateScreensaverThread").IsAlive)
-						Ui.Pump(50);
-				});
-
-				Assert.Equal("Screensaver is successfully created.", message);
+				Assert.Equal("Screensaver is successfully created.", Build(form, "garden"));
 				ToolStripProgressBar progress = Ui.Get<ToolStripProgressBar>(form, "toolStripProgressBar1");
 				Assert.Equal(progress.Maximum, progress.Value);
 				Assert.Equal("Creating Screensaver [100% Completed]", Ui.Get<ToolStripStatusLabel>(form, "toolStripStatusLabel1").Text);
@@ -81,15 +89,28 @@ namespace ScreenSaverCreator.Tests
 			string package = Package("garden");
 			foreach (string file in new[] { "a.jpg", "b.bmp", "c.swf", "config.scr.xml", "garden.scr", "AxInterop.ShockwaveFlashObjects.dll", "Interop.ShockwaveFlashObjects.dll" })
 				Assert.True(File.Exists(Path.Combine(package, file)), file);
+			// The second a.jpg, from another folder, keeps its own copy.
+			Assert.Equal(File.ReadAllBytes(twin), File.ReadAllBytes(Path.Combine(package, "3_a.jpg")));
 			ArrayList copies = new ArrayList();
 			ScreenSaverOptions options = new ScreenSaverOptions();
 			Configuration.LoadConfiguration(Path.Combine(package, "config.scr.xml"), ref copies, ref options);
-			Assert.Equal(new[] { "a.jpg", "b.bmp", "c.swf" }.Select(f => string.Format("{0}\\MyScreenSaversMultimedia\\garden\\{1}", Ui.Bin, f)),
+			Assert.Equal(new[] { "a.jpg", "b.bmp", "c.swf", "3_a.jpg" }.Select(f => string.Format("{0}\\MyScreenSaversMultimedia\\garden\\{1}", Ui.Bin, f)),
 				copies.Cast<MediaProperties>().Select(m => m.MediaPath));
 			foreach (string file in new[] { "garden.scr", "garden.scr.xml", "AxInterop.ShockwaveFlashObjects.dll", "Interop.ShockwaveFlashObjects.dll" })
 				Assert.True(File.Exists("C:/Windows/System32/" + file), file);
 			using (RegistryKey desktop = Registry.CurrentUser.OpenSubKey(@"Control Panel\Desktop"))
 				Assert.Equal(@"C:\Windows\System32\garden.scr", desktop.GetValue("SCRNSAVE.EXE"));
+		}
+
+		[Fact]
+		public void AFailedBuildSaysSoAndKeepsTheSelectedScreensaver()
+		{
+			Remove("garden");
+			Ui.SaveSettings(new ScreenSaverOptions(), Path.Combine(Ui.NewFolder(), "missing.bmp"));
+			using (MainForm form = Ui.ShowMain())
+				Assert.StartsWith("The screensaver was not created.", Build(form, "garden"));
+			using (RegistryKey desktop = Registry.CurrentUser.OpenSubKey(@"Control Panel\Desktop"))
+				Assert.Equal(selectedScreensaver, desktop.GetValue("SCRNSAVE.EXE"));
 		}
 
 		[Fact]
