@@ -265,7 +265,13 @@ namespace ScreenSaverCreator
 					MediaProperties oMediaProperties = (MediaProperties)oMediaPropertiesList[listBoxImage.SelectedIndex];
 					if (oMediaProperties.oMediaType == eMediaType.MediaType_Image)
 					{
+						// The bitmap shown before is released, with the file it holds open.
+						Image oShownImage = pictureBoxImage.Image;
 						pictureBoxImage.Image = new Bitmap (oMediaProperties.MediaPath);
+						if (oShownImage != null)
+						{
+							oShownImage.Dispose();
+						}
 						toolTipListBox.SetToolTip (listBoxImage, string.Format ("{0}", oMediaProperties.MediaPath));
 					}
 					else
