@@ -84,15 +84,24 @@ namespace ScreenSaverCreator
                 this.oBitmapList.Clear();
 
                 // Bitmaps are added in the same order as the image entries in the media list, so
-                // the nth image entry maps to oBitmapList[n]. The try wraps the whole loop, so one
-                // file that fails to load stops every image after it.
+                // the nth image entry maps to oBitmapList[n]. A file that fails to load is reported
+                // and held as null, so its entry shows only the background and the images after it
+                // still load.
                 for (int i = 0; i < oMediaPropertiesList.Count; i++)
                 {
                     MediaProperties oMediaProperty = oMediaPropertiesList[i] as MediaProperties;
 
                     if (oMediaProperty.oMediaType == eMediaType.MediaType_Image)
                     {
-                        Image oImage = new System.Drawing.Bitmap(oMediaProperty.MediaPath);
+                        Image oImage = null;
+                        try
+                        {
+                            oImage = new System.Drawing.Bitmap(oMediaProperty.MediaPath);
+                        }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show("Error in Initialization: " + ex.Message);
+                        }
                         this.oBitmapList.Add(oImage);
                     }
                 }
@@ -363,7 +372,8 @@ namespace ScreenSaverCreator
                 for (int i = 0; i < this.oBitmapList.Count; i++)
                 {
                     Image oBitmap = oBitmapList[i] as Bitmap;
-                    oBitmap.Dispose();
+                    if (oBitmap != null)
+                        oBitmap.Dispose();
                 }
 
                 oBitmapList.Clear();

@@ -43,6 +43,35 @@ namespace ScreenSaverCreator.Tests
 		}
 
 		[Fact]
+		public void AnImageThatFailsToLoadIsReportedOnceAndTheImagesAfterItStillShow()
+		{
+			string folder = Ui.NewFolder();
+			ArrayList list = new ArrayList();
+			foreach (string path in new[] { Path.Combine(folder, "missing.bmp"), Ui.NewImage(folder, "a.bmp", 30, 20) })
+			{
+				MediaProperties media = new MediaProperties();
+				media.MediaPath = path;
+				list.Add(media);
+			}
+			ScreenSaverOptions options = new ScreenSaverOptions();
+			options.Interval = 1000;
+			using (ScreenSaverPreview preview = new ScreenSaverPreview(list, options))
+			{
+				PictureBox image = Ui.Get<PictureBox>(preview, "pictureBoxImagePreview");
+				var messages = Ui.Answering(messageBox => Ui.MessageOf(messageBox), () =>
+				{
+					preview.Show();
+					// The missing file's entry shows from 0.1 s, the next image from 1.1 s.
+					Ui.Pump(1600);
+				});
+
+				Assert.Single(messages);
+				Assert.Equal(new Size(30, 20), image.Image.Size);
+				preview.Close();
+			}
+		}
+
+		[Fact]
 		public void TheScreensaverProgramLoadsTheSettingsNamedAfterItself()
 		{
 			string folder = Ui.NewFolder();
