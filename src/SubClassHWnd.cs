@@ -47,13 +47,15 @@ namespace ScreenSaverCreator
 
 		/// <summary>
 		/// Held in a field because native code keeps only a pointer to this delegate. If it were
-		/// collected while the window is subclassed, the next message would call freed code.
+		/// collected while the window is subclassed, the next message would call freed code. It is
+		/// made once and serves every window that this instance subclasses.
 		/// </summary>
 		Win32WndProc newWndProc=null;
 		
 		public void StartSubclass ( IntPtr hWnd )
 		{
-			newWndProc = new Win32WndProc(MyWndProc);
+			if ( newWndProc == null )
+				newWndProc = new Win32WndProc(MyWndProc);
 			// Only the first call records the original procedure. Every window subclassed through
 			// this instance forwards unhandled messages to that first procedure.
 			if ( oldWndProc.ToInt32() != 0 )
