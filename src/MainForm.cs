@@ -57,7 +57,7 @@ namespace ScreenSaverCreator
 				groupBoxTransitionInterval.Text = LocalizationText.GroupBoxTransitionInterval;
 				groupBoxImageSize.Text = LocalizationText.GroupBoxImageSize;
 
-				buttonRemoveImage.Text = LocalizationText.ButtonRemove;;
+				buttonRemoveImage.Text = LocalizationText.ButtonRemove;
 				buttonPreviewScreensaver.Text = LocalizationText.ButtonPreviewScreensaver;
 				buttonBuildScreensaver.Text = LocalizationText.ButtonCreateScreensaver;
 				buttonClearImages.Text = LocalizationText.ButtonClear;
