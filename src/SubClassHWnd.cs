@@ -13,7 +13,7 @@ namespace ScreenSaverCreator
 	{
 		#region WinAPI Interop
 		private const int GWL_WNDPROC = -4;
-		private const int WM_KEYDOWN = 0x200;
+		private const int WM_KEYDOWN = 0x100;
 		private const int WM_MOUSEMOVE = 0x200; 
 		private const int WM_LBUTTONDOWN = 0x201; 
 		private const int WM_RBUTTONDOWN = 0x204; 
