@@ -442,9 +442,9 @@ namespace ScreenSaverCreator
 			this.Name = "MainForm";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "FENRIREL ScreenSaver 1.0";
-			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm_FormClosing);
 			this.HelpRequested += new System.Windows.Forms.HelpEventHandler(this.MainForm_HelpRequested);
-			this.Load += new System.EventHandler(this.Form1_Load);
+			this.Load += new System.EventHandler(this.MainForm_Load);
 			this.panelImagesLoad.ResumeLayout(false);
 			this.panelImagesLoad.PerformLayout();
 			((System.ComponentModel.ISupportInitialize)(this.pictureBoxFlashPreview)).EndInit();

@@ -339,7 +339,7 @@ namespace ScreenSaverCreator
 			oScreenSaverPreview.Dispose ();
 		}
 
-		private void Form1_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+		private void MainForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
 			// The current control values are saved as settings on every close.
 			SetScreenSaverOptionsSettings();
@@ -351,7 +351,7 @@ namespace ScreenSaverCreator
             }
 		}
 
-		private void Form1_Load(object sender, System.EventArgs e)
+		private void MainForm_Load(object sender, System.EventArgs e)
 		{
 			// A negative value means no language was stored, so the user is asked. Index 0 selects
 			// English and any other index Italian. If the dialog is cancelled, the UI culture is
@@ -754,7 +754,7 @@ namespace ScreenSaverCreator
             // Settings are saved before the build starts, so they persist even if the build stops
             // partway.
             Configuration.SaveConfiguration(oMediaPropertiesList, oScreenSaverOptions);
-            // The build runs on its own thread so the form stays responsive. Form1_FormClosing
+            // The build runs on its own thread so the form stays responsive. MainForm_FormClosing
             // aborts it if it is still running.
             oCreateScreensaverThread = new System.Threading.Thread(this.ProcessCreateScreensaver);
 		    oCreateScreensaverThread.Start();
