@@ -527,16 +527,16 @@ namespace ScreenSaverCreator
 		{
 			if(statusStrip1.InvokeRequired)	
 			{
-				OutputUpdateDelegate del = new OutputUpdateDelegate (OutputLabelWebPageInProgressCallback);
+				OutputUpdateDelegate del = new OutputUpdateDelegate (OutputLabelScreensaverCreationCallback);
 				statusStrip1.Invoke (del, new Object[] {data});
 			} 
 			else
 			{
-				OutputLabelWebPageInProgressCallback (data);
+				OutputLabelScreensaverCreationCallback (data);
 			}
 			return;
 		}
-		private void OutputLabelWebPageInProgressCallback (string data)
+		private void OutputLabelScreensaverCreationCallback (string data)
 		{
 			toolStripStatusLabel1.Text = data;
 			return;
