@@ -614,7 +614,7 @@ namespace ScreenSaverCreator
                 UpdateLabelScreensaverCreation(string.Format("Creating Screensaver [{0}% Completed]", (100L * uiSection) / totalSize));
                 UpdateCurrentProgressBarRange(0, totalSize);
 
-                string MyDocumentPath = Application.StartupPath;
+                string StartupPath = Application.StartupPath;
 
                 if (ScreensaverName.Trim().Length <= 0)
                 {
@@ -624,12 +624,12 @@ namespace ScreenSaverCreator
 
                 // For example, StartupPath\MyScreenSaversMultimedia\screensaver1.
                 // ProcessScreensaverName builds the same path to detect name clashes.
-                string ScreenSaverMultimediaDestFolderPath = string.Format("{0}\\{1}\\{2}", MyDocumentPath, ScreenSaverMultimediaDestFolder, ScreensaverName);
+                string ScreenSaverMultimediaDestFolderPath = string.Format("{0}\\{1}\\{2}", StartupPath, ScreenSaverMultimediaDestFolder, ScreensaverName);
                 DirectoryInfo di_MyScreensaversMultimedia = new DirectoryInfo(ScreenSaverMultimediaDestFolderPath);
                 di_MyScreensaversMultimedia.Create();
 
                 // create configuration file...
-                ArrayList ScreenSaverOptionsList = new ArrayList();
+                ArrayList ScreenSaverMediaPropertiesList = new ArrayList();
 
                 // add media files.
                 for (int i = 0; i < oMediaPropertiesList.Count; i++)
@@ -644,7 +644,7 @@ namespace ScreenSaverCreator
                     // "3_a.jpg", so two files with the same name from different folders each keep
                     // their own copy.
                     string DestFilename = string.Format("{0}\\{1}", ScreenSaverMultimediaDestFolderPath, FileName);
-                    foreach (MediaProperties oCopiedMediaProperties in ScreenSaverOptionsList)
+                    foreach (MediaProperties oCopiedMediaProperties in ScreenSaverMediaPropertiesList)
                     {
                         if (string.Compare(oCopiedMediaProperties.MediaPath, DestFilename, true) == 0)
                             DestFilename = string.Format("{0}\\{1}_{2}", ScreenSaverMultimediaDestFolderPath, i, FileName);
@@ -654,7 +654,7 @@ namespace ScreenSaverCreator
                     // the original file.
                     oMediaProperties_ScreenSaver.MediaPath = DestFilename;
 
-                    ScreenSaverOptionsList.Add(oMediaProperties_ScreenSaver);
+                    ScreenSaverMediaPropertiesList.Add(oMediaProperties_ScreenSaver);
                     UpdateLabelScreensaverCreation(string.Format("Creating Screensaver [{0}% Completed]", (100L * uiSection) / totalSize));
                     UpdateCurrentProgressBarStatus(uiSection);
 
@@ -663,11 +663,11 @@ namespace ScreenSaverCreator
                 // Uses the same file name that LoadSettings reads from the startup folder, placed
                 // inside the package folder.
                 string ConfigurationFilePath = string.Format("{0}\\{1}", ScreenSaverMultimediaDestFolderPath, Configuration.XmlFilePath);
-                Configuration.SaveConfiguration(ConfigurationFilePath, ScreenSaverOptionsList, oScreenSaverOptions);
+                Configuration.SaveConfiguration(ConfigurationFilePath, ScreenSaverMediaPropertiesList, oScreenSaverOptions);
 
                 string ApplicationSrcFilepath = string.Format("{0}\\{1}", Application.StartupPath, "application.exe");
-                string ApplicationDestFilepath0 = string.Format("{0}\\{1}.scr", ScreenSaverMultimediaDestFolderPath, ScreensaverName);
-                uiSection += CopyFile(ApplicationSrcFilepath, ApplicationDestFilepath0);
+                string ApplicationPackageFilepath = string.Format("{0}\\{1}.scr", ScreenSaverMultimediaDestFolderPath, ScreensaverName);
+                uiSection += CopyFile(ApplicationSrcFilepath, ApplicationPackageFilepath);
                 UpdateLabelScreensaverCreation(string.Format("Creating Screensaver [{0}% Completed]", (100L * uiSection) / totalSize));
                 UpdateCurrentProgressBarStatus(uiSection);
 
@@ -689,40 +689,40 @@ namespace ScreenSaverCreator
 
                 // The installed screensaver is {name}.scr in the system folder, with its settings
                 // beside it as {name}.scr.xml.
-                string ApplicationDestFilepath1 = string.Format("{0}\\{1}.scr", SystemPath,ScreensaverName);
+                string ApplicationSystemFilepath = string.Format("{0}\\{1}.scr", SystemPath,ScreensaverName);
 
                 string axFilepath = string.Format("{0}\\{1}", SystemPath, "AxInterop.ShockwaveFlashObjects.dll");
-                string fxFilepath = string.Format("{0}\\{1}", SystemPath, "Interop.ShockwaveFlashObjects.dll");
+                string interopFilepath = string.Format("{0}\\{1}", SystemPath, "Interop.ShockwaveFlashObjects.dll");
 
                 // CopyFile never overwrites, so the old .scr is deleted first and a rebuild under
                 // the same name replaces it. The interop libraries get no such delete, so copies
                 // already in the system folder are kept.
-                if (File.Exists(ApplicationDestFilepath1))
+                if (File.Exists(ApplicationSystemFilepath))
                 {
-                    File.Delete(ApplicationDestFilepath1);
+                    File.Delete(ApplicationSystemFilepath);
                 }
 
-                uiSection += CopyFile(ApplicationSrcFilepath, ApplicationDestFilepath1);
+                uiSection += CopyFile(ApplicationSrcFilepath, ApplicationSystemFilepath);
                 UpdateLabelScreensaverCreation(string.Format("Creating Screensaver [{0}% Completed]", (100L * uiSection) / totalSize));
                 UpdateCurrentProgressBarStatus(uiSection);
                 uiSection += CopyFile("AxInterop.ShockwaveFlashObjects.dll", axFilepath);
                 UpdateLabelScreensaverCreation(string.Format("Creating Screensaver [{0}% Completed]", (100L * uiSection) / totalSize));
                 UpdateCurrentProgressBarStatus(uiSection);
-                uiSection += CopyFile("Interop.ShockwaveFlashObjects.dll", fxFilepath);
+                uiSection += CopyFile("Interop.ShockwaveFlashObjects.dll", interopFilepath);
                 UpdateLabelScreensaverCreation(string.Format("Creating Screensaver [{0}% Completed]", (100L * uiSection) / totalSize));
                 UpdateCurrentProgressBarStatus(uiSection);
 
-                string ConfigurationFilepath = string.Format("{0}\\{1}.scr.xml", SystemPath,ScreensaverName);
+                string ConfigurationSystemFilepath = string.Format("{0}\\{1}.scr.xml", SystemPath,ScreensaverName);
 				// Deleted for the same reason as the .scr: CopyFile would otherwise keep the
 				// existing file.
-				if (File.Exists (ConfigurationFilepath))
+				if (File.Exists (ConfigurationSystemFilepath))
 				{
-					File.Delete (ConfigurationFilepath);
+					File.Delete (ConfigurationSystemFilepath);
 				}
 				
                 // The source is config.scr.xml resolved against the current working directory, not
                 // the package configuration written above.
-                uiSection += CopyFile("config.scr.xml", ConfigurationFilepath);
+                uiSection += CopyFile("config.scr.xml", ConfigurationSystemFilepath);
                 UpdateLabelScreensaverCreation(string.Format("Creating Screensaver [{0}% Completed]", (100L * uiSection) / totalSize));
                 UpdateCurrentProgressBarStatus(uiSection);
 
@@ -837,7 +837,7 @@ namespace ScreenSaverCreator
 			bool bResult = false;
 
 			
-			string MyDocumentPath = Application.StartupPath;
+			string StartupPath = Application.StartupPath;
 			
 			// A blank or whitespace name becomes "screensaver1". Writing it back raises
 			// TextChanged, which calls this method again with the new name.
@@ -847,7 +847,7 @@ namespace ScreenSaverCreator
 				UpdateTextboxScreensaverNameCreation(ScreensaverName);
 			}
 
-			string ScreenSaverMultimediaDestFolderPath = string.Format ("{0}\\{1}\\{2}",MyDocumentPath,ScreenSaverMultimediaDestFolder,ScreensaverName);
+			string ScreenSaverMultimediaDestFolderPath = string.Format ("{0}\\{1}\\{2}",StartupPath,ScreenSaverMultimediaDestFolder,ScreensaverName);
 			DirectoryInfo di_MyScreensaversMultimedia = new DirectoryInfo (ScreenSaverMultimediaDestFolderPath);
 			// An existing package folder disables Build, so an earlier package of the same name is
 			// not built over. True is returned only when the name is free.
