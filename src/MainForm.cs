@@ -118,13 +118,11 @@ namespace ScreenSaverCreator
 		}
 		private string GetExtension(string FileName)
 		{
-			string extension="";			
 			int iPos=FileName.LastIndexOf('.');
 			// Returns everything from the last dot on, so "a.b.swf" gives ".swf". A name with no
 			// dot makes LastIndexOf return -1 and Substring throw; the callers wrap the call in
 			// try.
-			extension = FileName.Substring (iPos);
-			return extension;
+			return FileName.Substring (iPos);
 		}
 		private void UpdateButtonEnableStatus()
 		{
@@ -564,8 +562,7 @@ namespace ScreenSaverCreator
 		private int GetFileSize (string filename)
 		{
 			FileInfo fileInfo = new FileInfo(filename);            
-			int iFileSize = (int) fileInfo.Length;
-			return iFileSize;
+			return (int) fileInfo.Length;
 		}
 
 		private int GetTotalFileSize ()
@@ -728,10 +725,9 @@ namespace ScreenSaverCreator
 
 
                 // install it.
-                RegistryKey myReg;
                 // This runs only after every copy succeeded, so a failed build leaves the selected
                 // screensaver as it was.
-                myReg = Registry.CurrentUser.OpenSubKey(@"Control Panel\Desktop", true);
+                RegistryKey myReg = Registry.CurrentUser.OpenSubKey(@"Control Panel\Desktop", true);
                 if (myReg != null)
                 {
                     // SCRNSAVE.EXE under HKCU\Control Panel\Desktop is the value Windows reads to pick
